@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class ColocaPowerUP : MonoBehaviour
+{
+}

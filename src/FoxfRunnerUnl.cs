@@ -1,0 +1,9 @@
+using UnityEngine;
+using System.Collections;
+
+// THE RUNNER
+[System.Serializable]
+public class FoxfRunnerUnl : MonoBehaviour
+{
+	public bool isNavidad = false; // CHRISTMAS TUTORIAL
+}
