@@ -35,10 +35,10 @@ public static class Program
 				case "store": score.googleOrAmazon = pick(value, "google", "amazon"); break;
 				case "billing": score.androidINAP = number(value, 0, 1) == 1; break;
 				case "races": score.numRaces = number(value, 0, int.MaxValue); break;
-				case "click": clicks.Add(scene.buttons.ContainsKey(value) ? value : null); break;
-				default: clicks.Add(null); break;
+				case "click": wrong = !scene.buttons.ContainsKey(value); clicks.Add(value); break;
+				default: wrong = true; break;
 			}
-			if (wrong || clicks.Contains(null))
+			if (wrong)
 			{
 				Console.Error.WriteLine("wrong setting: " + arg);
 				Console.Error.WriteLine(usage);
