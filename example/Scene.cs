@@ -279,18 +279,22 @@ public class Scene
 		frame();
 	}
 
-	// A PRESS AND A RELEASE ON A BUTTON: TOUCH ON ANDROID AND IPHONE, THE MOUSE ELSEWHERE
+	// A PRESS AND A RELEASE ON A BUTTON
 	public void click(string button)
 	{
 		Vector3 pos = buttons[button].transform.position;
+		press(pos, true);
+		press(pos, false);
+	}
+
+	// ONE FRAME WITH A PRESS (down) OR A RELEASE AT pos: TOUCH ON ANDROID AND IPHONE, THE MOUSE ELSEWHERE
+	public void press(Vector3 pos, bool down)
+	{
 		bool touch = Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
-		for (int step = 0; step < 2; step++)
-		{
-			if (touch) Input.touches = new Touch[] { new Touch { phase = step == 0 ? TouchPhase.Began : TouchPhase.Ended, position = new Vector2(pos.x, pos.y) } };
-			Input.mousePosition = pos;
-			Input.mouseDown = !touch && step == 0;
-			Input.mouseUp = !touch && step == 1;
-			frame();
-		}
+		if (touch) Input.touches = new Touch[] { new Touch { phase = down ? TouchPhase.Began : TouchPhase.Ended, position = new Vector2(pos.x, pos.y) } };
+		Input.mousePosition = pos;
+		Input.mouseDown = !touch && down;
+		Input.mouseUp = !touch && !down;
+		frame();
 	}
 }

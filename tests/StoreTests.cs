@@ -48,13 +48,9 @@ public class StoreTests
 	public void J10_a_tab_darkens_when_pressed_and_takes_the_list_when_released()
 	{
 		Scene s = openStore(true);
-		Vector3 pos = s.tabs[1].transform.position;
-		Input.mousePosition = pos;
-		Input.mouseDown = true;
-		s.frame();
+		s.press(s.tabs[1].transform.position, true);
 		Assert.Equal(0.25f, s.tabs[1].renderer.material.color.r);
-		Input.mouseUp = true;
-		s.frame();
+		s.press(s.tabs[1].transform.position, false);
 		s.frame();
 		Assert.Equal(0.5f, s.tabs[1].renderer.material.color.r);
 		Assert.Same(s.tabs[1].transform, s.active.activePest);
@@ -75,12 +71,8 @@ public class StoreTests
 		s.click("store");
 		s.frames(6f);
 		s.click("tab1");
-		Input.mousePosition = s.tabs[1].transform.position;
-		Input.mouseDown = true;
-		s.frame();
-		Input.mousePosition = new Vector3(-500, -500, 0);
-		Input.mouseUp = true;
-		s.frame();
+		s.press(s.tabs[1].transform.position, true);
+		s.press(new Vector3(-500, -500, 0), false);
 		s.frame();
 		Assert.Equal(0.5f, s.tabs[1].renderer.material.color.r);
 		Assert.Same(s.tabs[0].transform, s.active.activePest);
