@@ -286,7 +286,7 @@ public class DieWindow : MonoBehaviour
 
 	private void faceDialogCompleted()
 	{
-		faceDialog();
+		StartCoroutine(faceDialog());
 	}
 
 	public virtual void facebookLogin()
@@ -1508,7 +1508,6 @@ public class DieWindow : MonoBehaviour
 							storeCam.enabled = true;
 							cam2d.enabled = false;
 							clickSound.Play();
-							storeCam = null;
 							if (globalScoreUNL.isInApp == 0)
 							{
 								yield return new WaitForSeconds(2);
@@ -1677,7 +1676,6 @@ public class DieWindow : MonoBehaviour
 						storeCam.enabled = true;
 						cam2d.enabled = false;
 						clickSound.Play();
-						storeCam = null;
 						if (globalScoreUNL.isInApp == 0)
 						{
 							yield return new WaitForSeconds(2);
@@ -1769,7 +1767,6 @@ public class DieWindow : MonoBehaviour
 			UnityEngine.Debug.Log("startFaceLogin");
 			faceRequest = false;
 			FacebookAndroid.faceLogin();
-			faceRequest = true;
 			while (!faceRequest)
 			{
 				yield return null;

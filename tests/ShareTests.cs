@@ -19,6 +19,29 @@ public class ShareTests
 	}
 
 	[Fact]
+	public void a_slow_facebook_login_is_waited_for_and_a_completed_dialog_rewards_once()
+	{
+		Scene s = new Scene(true);
+		s.runnerDies(0, 0);
+		// THE SESSION OPENS 3 SECONDS AFTER THE LOGIN
+		System.Action opened = FacebookManager.sessionOpenedEvent;
+		FacebookManager.sessionOpenedEvent = null;
+		s.click("facebook");
+		s.frames(3f);
+		opened();
+		string log = Printed.during(() => s.frames(6f));
+		Assert.Contains("Facebook: post", log);
+		Assert.Equal(200, s.score.totalCoins);
+
+		s = new Scene(true);
+		s.runnerDies(0, 0);
+		FacebookManager.dialogCompletedEvent();
+		FacebookManager.dialogCompletedEvent();
+		s.frames(1f);
+		Assert.Equal(200, s.score.totalCoins);
+	}
+
+	[Fact]
 	public void J8_twitter_on_android_tweets_with_the_games_link_and_rewards_once()
 	{
 		Scene s = new Scene(true);

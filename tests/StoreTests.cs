@@ -21,6 +21,25 @@ public class StoreTests
 		Assert.False(s.guiCam.enabled);
 	}
 
+	[Theory]
+	[InlineData(RuntimePlatform.WindowsPlayer)]
+	[InlineData(RuntimePlatform.Android)]
+	public void the_store_opens_again_after_going_back_by_mouse_and_by_touch(RuntimePlatform platform)
+	{
+		Scene s = new Scene(true);
+		Application.platform = platform;
+		s.runnerDies(0, 0);
+		s.click("store");
+		s.frames(6f);
+		// THE STORE'S BACK BUTTON
+		s.storeCam.enabled = false;
+		s.guiCam.enabled = true;
+		s.click("store");
+		s.frames(6f);
+		Assert.True(s.storeCam.enabled);
+		Assert.False(s.guiCam.enabled);
+	}
+
 	[Fact]
 	public void without_a_store_in_the_scene_it_comes_from_resources()
 	{
