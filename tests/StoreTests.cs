@@ -4,9 +4,10 @@ using Xunit;
 // THE STORE: OPENING IT FROM THE GAME-OVER WINDOW, ITS TABS (BPestana) AND ITS PURCHASE BUTTONS (BPurchase01-06)
 public class StoreTests
 {
-	static Scene openStore(bool withStore)
+	static Scene openStore(bool withStore, RuntimePlatform platform = RuntimePlatform.WindowsPlayer)
 	{
 		Scene s = new Scene(withStore);
+		Application.platform = platform;
 		s.runnerDies(0, 0);
 		s.click("store");
 		s.frames(6f);
@@ -26,11 +27,7 @@ public class StoreTests
 	[InlineData(RuntimePlatform.Android)]
 	public void the_store_opens_again_after_going_back_by_mouse_and_by_touch(RuntimePlatform platform)
 	{
-		Scene s = new Scene(true);
-		Application.platform = platform;
-		s.runnerDies(0, 0);
-		s.click("store");
-		s.frames(6f);
+		Scene s = openStore(true, platform);
 		// THE STORE'S BACK BUTTON
 		s.storeCam.enabled = false;
 		s.guiCam.enabled = true;
