@@ -463,7 +463,7 @@ public class DieWindow : MonoBehaviour
 		clickSound = (AudioSource)GameObject.FindGameObjectWithTag("clickSound").GetComponent(typeof(AudioSource));
 		misionComplete.SetActiveRecursively(false);
 		leaderGO.SetActiveRecursively(false);
-		if ((bool)GameObject.FindWithTag("storeCam"))
+		if (GameObject.FindWithTag("storeCam"))
 		{
 			isStoreAvalible = true;
 			storeCam = (Camera)GameObject.FindWithTag("storeCam").GetComponent(typeof(Camera));
@@ -480,7 +480,7 @@ public class DieWindow : MonoBehaviour
 		}
 		mult = 1;
 		GameObject scoreObject = GameObject.FindGameObjectWithTag("ScoreGlobalUNL");
-		if ((bool)scoreObject)
+		if (scoreObject)
 		{
 			isGlobalMode = true;
 			globalScoreUNL = (scoreGlobalUNL)scoreObject.GetComponent(typeof(scoreGlobalUNL));
@@ -499,41 +499,41 @@ public class DieWindow : MonoBehaviour
 			newMision2 = null;
 			newMision3 = null;
 			Transform challenge1Transform = base.transform.Find("Challenge1");
-			Challenge1Line1 = (UILabel)((Component)challenge1Transform.Find("toon/Line1")).GetComponent(typeof(UILabel));
-			Challenge1Line2 = (UILabel)((Component)challenge1Transform.Find("toon/Line2")).GetComponent(typeof(UILabel));
-			Challenge1Line3 = (UILabel)((Component)challenge1Transform.Find("toon/Line3")).GetComponent(typeof(UILabel));
-			Challenge1Did = (Renderer)((Component)challenge1Transform.Find("SCORE_CHAL_DONE")).GetComponent(typeof(Renderer));
+			Challenge1Line1 = (UILabel)challenge1Transform.Find("toon/Line1").GetComponent(typeof(UILabel));
+			Challenge1Line2 = (UILabel)challenge1Transform.Find("toon/Line2").GetComponent(typeof(UILabel));
+			Challenge1Line3 = (UILabel)challenge1Transform.Find("toon/Line3").GetComponent(typeof(UILabel));
+			Challenge1Did = (Renderer)challenge1Transform.Find("SCORE_CHAL_DONE").GetComponent(typeof(Renderer));
 			Challenge1Did.enabled = false;
-			challenge1Mat = ((Component)challenge1Transform).renderer;
+			challenge1Mat = challenge1Transform.renderer;
 			Transform challenge2Transform = base.transform.Find("Challenge2");
-			Challenge2Line1 = (UILabel)((Component)challenge2Transform.Find("toon/Line1")).GetComponent(typeof(UILabel));
-			Challenge2Line2 = (UILabel)((Component)challenge2Transform.Find("toon/Line2")).GetComponent(typeof(UILabel));
-			Challenge2Line3 = (UILabel)((Component)challenge2Transform.Find("toon/Line3")).GetComponent(typeof(UILabel));
-			Challenge2Did = (Renderer)((Component)challenge2Transform.Find("SCORE_CHAL_DONE")).GetComponent(typeof(Renderer));
+			Challenge2Line1 = (UILabel)challenge2Transform.Find("toon/Line1").GetComponent(typeof(UILabel));
+			Challenge2Line2 = (UILabel)challenge2Transform.Find("toon/Line2").GetComponent(typeof(UILabel));
+			Challenge2Line3 = (UILabel)challenge2Transform.Find("toon/Line3").GetComponent(typeof(UILabel));
+			Challenge2Did = (Renderer)challenge2Transform.Find("SCORE_CHAL_DONE").GetComponent(typeof(Renderer));
 			Challenge2Did.enabled = false;
-			challenge2Mat = ((Component)challenge2Transform).renderer;
+			challenge2Mat = challenge2Transform.renderer;
 			Transform challenge3Transform = base.transform.Find("Challenge3");
-			Challenge3Line1 = (UILabel)((Component)challenge3Transform.Find("toon/Line1")).GetComponent(typeof(UILabel));
-			Challenge3Line2 = (UILabel)((Component)challenge3Transform.Find("toon/Line2")).GetComponent(typeof(UILabel));
-			Challenge3Line3 = (UILabel)((Component)challenge3Transform.Find("toon/Line3")).GetComponent(typeof(UILabel));
-			Challenge3Did = (Renderer)((Component)challenge3Transform.Find("SCORE_CHAL_DONE")).GetComponent(typeof(Renderer));
+			Challenge3Line1 = (UILabel)challenge3Transform.Find("toon/Line1").GetComponent(typeof(UILabel));
+			Challenge3Line2 = (UILabel)challenge3Transform.Find("toon/Line2").GetComponent(typeof(UILabel));
+			Challenge3Line3 = (UILabel)challenge3Transform.Find("toon/Line3").GetComponent(typeof(UILabel));
+			Challenge3Did = (Renderer)challenge3Transform.Find("SCORE_CHAL_DONE").GetComponent(typeof(Renderer));
 			Challenge3Did.enabled = false;
-			challenge3Mat = ((Component)challenge3Transform).renderer;
+			challenge3Mat = challenge3Transform.renderer;
 			Transform newChallenge1Transform = base.transform.Find("NEWChallenge1");
-			Challenge1NewLine1 = (UILabel)((Component)newChallenge1Transform.Find("toon/Line1")).GetComponent(typeof(UILabel));
-			Challenge1NewLine2 = (UILabel)((Component)newChallenge1Transform.Find("toon/Line2")).GetComponent(typeof(UILabel));
-			Challenge1Anim = (Animation)((Component)newChallenge1Transform).GetComponent(typeof(Animation));
-			challenge1NewMat = ((Component)newChallenge1Transform).renderer;
+			Challenge1NewLine1 = (UILabel)newChallenge1Transform.Find("toon/Line1").GetComponent(typeof(UILabel));
+			Challenge1NewLine2 = (UILabel)newChallenge1Transform.Find("toon/Line2").GetComponent(typeof(UILabel));
+			Challenge1Anim = (Animation)newChallenge1Transform.GetComponent(typeof(Animation));
+			challenge1NewMat = newChallenge1Transform.renderer;
 			Transform newChallenge2Transform = base.transform.Find("NEWChallenge2");
-			Challenge2NewLine1 = (UILabel)((Component)newChallenge2Transform.Find("toon/Line1")).GetComponent(typeof(UILabel));
-			Challenge2NewLine2 = (UILabel)((Component)newChallenge2Transform.Find("toon/Line2")).GetComponent(typeof(UILabel));
-			Challenge2Anim = (Animation)((Component)newChallenge2Transform).GetComponent(typeof(Animation));
-			challenge2NewMat = ((Component)newChallenge2Transform).renderer;
+			Challenge2NewLine1 = (UILabel)newChallenge2Transform.Find("toon/Line1").GetComponent(typeof(UILabel));
+			Challenge2NewLine2 = (UILabel)newChallenge2Transform.Find("toon/Line2").GetComponent(typeof(UILabel));
+			Challenge2Anim = (Animation)newChallenge2Transform.GetComponent(typeof(Animation));
+			challenge2NewMat = newChallenge2Transform.renderer;
 			Transform newChallenge3Transform = base.transform.Find("NEWChallenge3");
-			Challenge3NewLine1 = (UILabel)((Component)newChallenge3Transform.Find("toon/Line1")).GetComponent(typeof(UILabel));
-			Challenge3NewLine2 = (UILabel)((Component)newChallenge3Transform.Find("toon/Line2")).GetComponent(typeof(UILabel));
-			Challenge3Anim = (Animation)((Component)newChallenge3Transform).GetComponent(typeof(Animation));
-			challenge3NewMat = ((Component)newChallenge3Transform).renderer;
+			Challenge3NewLine1 = (UILabel)newChallenge3Transform.Find("toon/Line1").GetComponent(typeof(UILabel));
+			Challenge3NewLine2 = (UILabel)newChallenge3Transform.Find("toon/Line2").GetComponent(typeof(UILabel));
+			Challenge3Anim = (Animation)newChallenge3Transform.GetComponent(typeof(Animation));
+			challenge3NewMat = newChallenge3Transform.renderer;
 			if (PlayerPrefs.GetString("language") == "zh-Hant" || PlayerPrefs.GetString("language") == "zh-Hans" || Application.systemLanguage == SystemLanguage.Chinese || Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese || Application.systemLanguage == SystemLanguage.Russian)
 			{
 				Challenge1Line1.enabled = false;
@@ -554,33 +554,33 @@ public class DieWindow : MonoBehaviour
 			}
 			else
 			{
-				((Component)challenge1Line1CKF).renderer.enabled = false;
-				((Component)challenge1Line2CKF).renderer.enabled = false;
-				((Component)challenge1Line3CKF).renderer.enabled = false;
-				((Component)challenge2Line1CKF).renderer.enabled = false;
-				((Component)challenge2Line2CKF).renderer.enabled = false;
-				((Component)challenge2Line3CKF).renderer.enabled = false;
-				((Component)challenge3Line1CKF).renderer.enabled = false;
-				((Component)challenge3Line2CKF).renderer.enabled = false;
-				((Component)challenge3Line3CKF).renderer.enabled = false;
-				((Component)challenge1Line1CKFNew).renderer.enabled = false;
-				((Component)challenge1Line2CKFNew).renderer.enabled = false;
-				((Component)challenge2Line1CKFNew).renderer.enabled = false;
-				((Component)challenge2Line2CKFNew).renderer.enabled = false;
-				((Component)challenge3Line1CKFNew).renderer.enabled = false;
-				((Component)challenge3Line2CKFNew).renderer.enabled = false;
+				challenge1Line1CKF.renderer.enabled = false;
+				challenge1Line2CKF.renderer.enabled = false;
+				challenge1Line3CKF.renderer.enabled = false;
+				challenge2Line1CKF.renderer.enabled = false;
+				challenge2Line2CKF.renderer.enabled = false;
+				challenge2Line3CKF.renderer.enabled = false;
+				challenge3Line1CKF.renderer.enabled = false;
+				challenge3Line2CKF.renderer.enabled = false;
+				challenge3Line3CKF.renderer.enabled = false;
+				challenge1Line1CKFNew.renderer.enabled = false;
+				challenge1Line2CKFNew.renderer.enabled = false;
+				challenge2Line1CKFNew.renderer.enabled = false;
+				challenge2Line2CKFNew.renderer.enabled = false;
+				challenge3Line1CKFNew.renderer.enabled = false;
+				challenge3Line2CKFNew.renderer.enabled = false;
 			}
 		}
-		anim = (Animation)((Component)base.transform).GetComponent(typeof(Animation));
+		anim = (Animation)base.transform.GetComponent(typeof(Animation));
 		abyObject = GameObject.FindWithTag("AbyUNL");
 		randLevel = (RandomLevel02)GameObject.FindGameObjectWithTag("generator").GetComponent(typeof(RandomLevel02));
 		colocaPU = (ColocaPowerUP)GameObject.FindGameObjectWithTag("generator").GetComponent(typeof(ColocaPowerUP));
 		textMissions = (MissionsTexts)GameObject.FindGameObjectWithTag("generator").GetComponent(typeof(MissionsTexts));
-		camRunner = (CameraRunnerUnl)((Component)GameObject.FindGameObjectWithTag("RailCam").transform).GetComponent(typeof(CameraRunnerUnl));
+		camRunner = (CameraRunnerUnl)GameObject.FindGameObjectWithTag("RailCam").transform.GetComponent(typeof(CameraRunnerUnl));
 		GameObject plusPuntObject = GameObject.FindWithTag("PlusPunt");
-		if ((bool)plusPuntObject)
+		if (plusPuntObject)
 		{
-			coinsC = (coinsCount)((Component)plusPuntObject.transform).GetComponent(typeof(coinsCount));
+			coinsC = (coinsCount)plusPuntObject.transform.GetComponent(typeof(coinsCount));
 		}
 	}
 
@@ -593,8 +593,8 @@ public class DieWindow : MonoBehaviour
 			arrow01.SetActiveRecursively(false);
 			tutoState = -1;
 		}
-		((Component)gameCenterCollider).gameObject.SetActiveRecursively(false);
-		((Component)facebookCollider).transform.localPosition = new Vector3(-1.374f, 1.218f, 0.2812f);
+		gameCenterCollider.gameObject.SetActiveRecursively(false);
+		facebookCollider.transform.localPosition = new Vector3(-1.374f, 1.218f, 0.2812f);
 		if (!globalScoreUNL.aPayVersion)
 		{
 			globalScoreUNL.numRaces = checked(globalScoreUNL.numRaces + 1);
@@ -627,148 +627,148 @@ public class DieWindow : MonoBehaviour
 				Shader shaderFont = Shader.Find("ZallaNia/Mobile/GUIFont-NonOverlay");
 				if (Application.systemLanguage == SystemLanguage.Japanese)
 				{
-					CKJFont = (Font)UnityEngine.Object.Instantiate((Font)Resources.Load("CustomJapo", typeof(Font)));
+					CKJFont = (Font)UnityEngine.Object.Instantiate(Resources.Load("CustomJapo", typeof(Font)));
 				}
 				if (Application.systemLanguage == SystemLanguage.Chinese)
 				{
-					CKJFont = (Font)UnityEngine.Object.Instantiate((Font)Resources.Load("CustomChino", typeof(Font)));
+					CKJFont = (Font)UnityEngine.Object.Instantiate(Resources.Load("CustomChino", typeof(Font)));
 				}
 				if (PlayerPrefs.GetString("language") == "zh-Hant")
 				{
-					CKJFont = (Font)UnityEngine.Object.Instantiate((Font)Resources.Load("CustomChino", typeof(Font)));
+					CKJFont = (Font)UnityEngine.Object.Instantiate(Resources.Load("CustomChino", typeof(Font)));
 				}
 				if (PlayerPrefs.GetString("language") == "zh-Hans")
 				{
-					CKJFont = (Font)UnityEngine.Object.Instantiate((Font)Resources.Load("CustomChino", typeof(Font)));
+					CKJFont = (Font)UnityEngine.Object.Instantiate(Resources.Load("CustomChino", typeof(Font)));
 				}
 				if (Application.systemLanguage == SystemLanguage.Korean)
 				{
-					CKJFont = (Font)UnityEngine.Object.Instantiate((Font)Resources.Load("CustomKorean", typeof(Font)));
+					CKJFont = (Font)UnityEngine.Object.Instantiate(Resources.Load("CustomKorean", typeof(Font)));
 				}
 				if (Application.systemLanguage == SystemLanguage.Russian)
 				{
-					CKJFont = (Font)UnityEngine.Object.Instantiate((Font)Resources.Load("CustomRuso", typeof(Font)));
+					CKJFont = (Font)UnityEngine.Object.Instantiate(Resources.Load("CustomRuso", typeof(Font)));
 				}
 				challenge1Line1CKF.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge1Line1CKF.characterSize = 0.8f;
 				}
-				((Component)(challenge1Line1CKF).transform).renderer.material = CKJFont.material;
-				((Component)(challenge1Line1CKF).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge1Line1CKF).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge1Line1CKF.transform.renderer.material = CKJFont.material;
+				challenge1Line1CKF.transform.renderer.material.shader = shaderFont;
+				challenge1Line1CKF.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge1Line2CKF.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge1Line2CKF.characterSize = 0.8f;
 				}
-				((Component)(challenge1Line2CKF).transform).renderer.material = CKJFont.material;
-				((Component)(challenge1Line2CKF).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge1Line2CKF).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge1Line2CKF.transform.renderer.material = CKJFont.material;
+				challenge1Line2CKF.transform.renderer.material.shader = shaderFont;
+				challenge1Line2CKF.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge1Line3CKF.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge1Line3CKF.characterSize = 0.8f;
 				}
-				((Component)(challenge1Line3CKF).transform).renderer.material = CKJFont.material;
-				((Component)(challenge1Line3CKF).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge1Line3CKF).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge1Line3CKF.transform.renderer.material = CKJFont.material;
+				challenge1Line3CKF.transform.renderer.material.shader = shaderFont;
+				challenge1Line3CKF.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge2Line1CKF.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge2Line1CKF.characterSize = 0.8f;
 				}
-				((Component)(challenge2Line1CKF).transform).renderer.material = CKJFont.material;
-				((Component)(challenge2Line1CKF).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge2Line1CKF).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge2Line1CKF.transform.renderer.material = CKJFont.material;
+				challenge2Line1CKF.transform.renderer.material.shader = shaderFont;
+				challenge2Line1CKF.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge2Line2CKF.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge2Line2CKF.characterSize = 0.8f;
 				}
-				((Component)(challenge2Line2CKF).transform).renderer.material = CKJFont.material;
-				((Component)(challenge2Line2CKF).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge2Line2CKF).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge2Line2CKF.transform.renderer.material = CKJFont.material;
+				challenge2Line2CKF.transform.renderer.material.shader = shaderFont;
+				challenge2Line2CKF.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge2Line3CKF.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge2Line3CKF.characterSize = 0.8f;
 				}
-				((Component)(challenge2Line3CKF).transform).renderer.material = CKJFont.material;
-				((Component)(challenge2Line3CKF).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge2Line3CKF).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge2Line3CKF.transform.renderer.material = CKJFont.material;
+				challenge2Line3CKF.transform.renderer.material.shader = shaderFont;
+				challenge2Line3CKF.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge3Line1CKF.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge3Line1CKF.characterSize = 0.8f;
 				}
-				((Component)(challenge3Line1CKF).transform).renderer.material = CKJFont.material;
-				((Component)(challenge3Line1CKF).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge3Line1CKF).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge3Line1CKF.transform.renderer.material = CKJFont.material;
+				challenge3Line1CKF.transform.renderer.material.shader = shaderFont;
+				challenge3Line1CKF.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge3Line2CKF.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge3Line2CKF.characterSize = 0.8f;
 				}
-				((Component)(challenge3Line2CKF).transform).renderer.material = CKJFont.material;
-				((Component)(challenge3Line2CKF).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge3Line2CKF).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge3Line2CKF.transform.renderer.material = CKJFont.material;
+				challenge3Line2CKF.transform.renderer.material.shader = shaderFont;
+				challenge3Line2CKF.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge3Line3CKF.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge3Line3CKF.characterSize = 0.8f;
 				}
-				((Component)(challenge3Line3CKF).transform).renderer.material = CKJFont.material;
-				((Component)(challenge3Line3CKF).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge3Line3CKF).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge3Line3CKF.transform.renderer.material = CKJFont.material;
+				challenge3Line3CKF.transform.renderer.material.shader = shaderFont;
+				challenge3Line3CKF.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge1Line1CKFNew.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge1Line1CKFNew.characterSize = 0.8f;
 				}
-				((Component)(challenge1Line1CKFNew).transform).renderer.material = CKJFont.material;
-				((Component)(challenge1Line1CKFNew).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge1Line1CKFNew).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge1Line1CKFNew.transform.renderer.material = CKJFont.material;
+				challenge1Line1CKFNew.transform.renderer.material.shader = shaderFont;
+				challenge1Line1CKFNew.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge1Line2CKFNew.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge1Line2CKFNew.characterSize = 0.8f;
 				}
-				((Component)(challenge1Line2CKFNew).transform).renderer.material = CKJFont.material;
-				((Component)(challenge1Line2CKFNew).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge1Line2CKFNew).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge1Line2CKFNew.transform.renderer.material = CKJFont.material;
+				challenge1Line2CKFNew.transform.renderer.material.shader = shaderFont;
+				challenge1Line2CKFNew.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge2Line1CKFNew.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge2Line1CKFNew.characterSize = 0.8f;
 				}
-				((Component)(challenge2Line1CKFNew).transform).renderer.material = CKJFont.material;
-				((Component)(challenge2Line1CKFNew).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge2Line1CKFNew).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge2Line1CKFNew.transform.renderer.material = CKJFont.material;
+				challenge2Line1CKFNew.transform.renderer.material.shader = shaderFont;
+				challenge2Line1CKFNew.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge2Line2CKFNew.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge2Line2CKFNew.characterSize = 0.8f;
 				}
-				((Component)(challenge2Line2CKFNew).transform).renderer.material = CKJFont.material;
-				((Component)(challenge2Line2CKFNew).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge2Line2CKFNew).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge2Line2CKFNew.transform.renderer.material = CKJFont.material;
+				challenge2Line2CKFNew.transform.renderer.material.shader = shaderFont;
+				challenge2Line2CKFNew.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge3Line1CKFNew.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge3Line1CKFNew.characterSize = 0.8f;
 				}
-				((Component)(challenge3Line1CKFNew).transform).renderer.material = CKJFont.material;
-				((Component)(challenge3Line1CKFNew).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge3Line1CKFNew).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge3Line1CKFNew.transform.renderer.material = CKJFont.material;
+				challenge3Line1CKFNew.transform.renderer.material.shader = shaderFont;
+				challenge3Line1CKFNew.transform.renderer.material.SetColor("_Color", Color.black);
 				challenge3Line2CKFNew.font = CKJFont;
 				if (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese)
 				{
 					challenge3Line2CKFNew.characterSize = 0.8f;
 				}
-				((Component)(challenge3Line2CKFNew).transform).renderer.material = CKJFont.material;
-				((Component)(challenge3Line2CKFNew).transform).renderer.material.shader = shaderFont;
-				((Component)(challenge3Line2CKFNew).transform).renderer.material.SetColor("_Color", Color.black);
+				challenge3Line2CKFNew.transform.renderer.material = CKJFont.material;
+				challenge3Line2CKFNew.transform.renderer.material.shader = shaderFont;
+				challenge3Line2CKFNew.transform.renderer.material.SetColor("_Color", Color.black);
 				Challenge1Line1.enabled = false;
 				Challenge1Line2.enabled = false;
 				Challenge1Line3.enabled = false;
@@ -788,15 +788,15 @@ public class DieWindow : MonoBehaviour
 			else
 			{
 				isCKJ = false;
-				((Component)challenge1Line1CKF).renderer.enabled = false;
-				((Component)challenge1Line2CKF).renderer.enabled = false;
-				((Component)challenge1Line3CKF).renderer.enabled = false;
-				((Component)challenge2Line1CKF).renderer.enabled = false;
-				((Component)challenge2Line2CKF).renderer.enabled = false;
-				((Component)challenge2Line3CKF).renderer.enabled = false;
-				((Component)challenge3Line1CKF).renderer.enabled = false;
-				((Component)challenge3Line2CKF).renderer.enabled = false;
-				((Component)challenge3Line3CKF).renderer.enabled = false;
+				challenge1Line1CKF.renderer.enabled = false;
+				challenge1Line2CKF.renderer.enabled = false;
+				challenge1Line3CKF.renderer.enabled = false;
+				challenge2Line1CKF.renderer.enabled = false;
+				challenge2Line2CKF.renderer.enabled = false;
+				challenge2Line3CKF.renderer.enabled = false;
+				challenge3Line1CKF.renderer.enabled = false;
+				challenge3Line2CKF.renderer.enabled = false;
+				challenge3Line3CKF.renderer.enabled = false;
 			}
 		}
 		misionComplete.SetActiveRecursively(false);
@@ -1313,8 +1313,8 @@ public class DieWindow : MonoBehaviour
 				facebookCollider.enabled = false;
 				twitterCollider.enabled = false;
 				dialog01.SetActiveRecursively(true);
-				((Animation)((Component)dialog01.transform.GetChild(0)).GetComponent(typeof(Animation)))["dialogAparece"].speed = 1 / Time.timeScale;
-				((Animation)((Component)dialog01.transform.GetChild(0)).GetComponent(typeof(Animation))).Play();
+				((Animation)dialog01.transform.GetChild(0).GetComponent(typeof(Animation)))["dialogAparece"].speed = 1 / Time.timeScale;
+				((Animation)dialog01.transform.GetChild(0).GetComponent(typeof(Animation))).Play();
 				mTime = 0f;
 				anyKey = false;
 				yield return new WaitForSeconds(0.5f * Time.timeScale);
@@ -1327,8 +1327,8 @@ public class DieWindow : MonoBehaviour
 				dialog01.SetActiveRecursively(false);
 				yield return new WaitForSeconds(0.5f);
 				dialog02.SetActiveRecursively(true);
-				((Animation)((Component)dialog02.transform.GetChild(0)).GetComponent(typeof(Animation)))["dialogAparece"].speed = 1 / Time.timeScale;
-				((Animation)((Component)dialog02.transform.GetChild(0)).GetComponent(typeof(Animation))).Play();
+				((Animation)dialog02.transform.GetChild(0).GetComponent(typeof(Animation)))["dialogAparece"].speed = 1 / Time.timeScale;
+				((Animation)dialog02.transform.GetChild(0).GetComponent(typeof(Animation))).Play();
 				mTime = 0f;
 				anyKey = false;
 				yield return new WaitForSeconds(0.5f * Time.timeScale);
@@ -1345,8 +1345,8 @@ public class DieWindow : MonoBehaviour
 			else if (globalScoreUNL.tutoMalo03 == 0 && globalScoreUNL.totalCoins > 500)
 			{
 				dialog03.SetActiveRecursively(true);
-				((Animation)((Component)dialog03.transform.GetChild(0)).GetComponent(typeof(Animation)))["dialogAparece"].speed = 1 / Time.timeScale;
-				((Animation)((Component)dialog03.transform.GetChild(0)).GetComponent(typeof(Animation))).Play();
+				((Animation)dialog03.transform.GetChild(0).GetComponent(typeof(Animation)))["dialogAparece"].speed = 1 / Time.timeScale;
+				((Animation)dialog03.transform.GetChild(0).GetComponent(typeof(Animation))).Play();
 				mTime = 0f;
 				anyKey = false;
 				yield return new WaitForSeconds(0.5f * Time.timeScale);
@@ -1362,8 +1362,8 @@ public class DieWindow : MonoBehaviour
 			{
 				globalScoreUNL.tutoMalo04 = 1;
 				dialog04.SetActiveRecursively(true);
-				((Animation)((Component)dialog04.transform.GetChild(0)).GetComponent(typeof(Animation)))["dialogAparece"].speed = 1 / Time.timeScale;
-				((Animation)((Component)dialog04.transform.GetChild(0)).GetComponent(typeof(Animation))).Play();
+				((Animation)dialog04.transform.GetChild(0).GetComponent(typeof(Animation)))["dialogAparece"].speed = 1 / Time.timeScale;
+				((Animation)dialog04.transform.GetChild(0).GetComponent(typeof(Animation))).Play();
 				mTime = 0f;
 				anyKey = false;
 				yield return new WaitForSeconds(0.5f * Time.timeScale);
@@ -1376,8 +1376,8 @@ public class DieWindow : MonoBehaviour
 				dialog04.SetActiveRecursively(false);
 				yield return new WaitForSeconds(0.5f);
 				dialog05.SetActiveRecursively(true);
-				((Animation)((Component)dialog05.transform.GetChild(0)).GetComponent(typeof(Animation)))["dialogAparece"].speed = 1 / Time.timeScale;
-				((Animation)((Component)dialog05.transform.GetChild(0)).GetComponent(typeof(Animation))).Play();
+				((Animation)dialog05.transform.GetChild(0).GetComponent(typeof(Animation)))["dialogAparece"].speed = 1 / Time.timeScale;
+				((Animation)dialog05.transform.GetChild(0).GetComponent(typeof(Animation))).Play();
 				mTime = 0f;
 				anyKey = false;
 				yield return new WaitForSeconds(0.5f * Time.timeScale);
@@ -1390,8 +1390,8 @@ public class DieWindow : MonoBehaviour
 				dialog05.SetActiveRecursively(false);
 				yield return new WaitForSeconds(0.5f);
 				dialog06.SetActiveRecursively(true);
-				((Animation)((Component)dialog06.transform.GetChild(0)).GetComponent(typeof(Animation)))["dialogAparece"].speed = 1 / Time.timeScale;
-				((Animation)((Component)dialog06.transform.GetChild(0)).GetComponent(typeof(Animation))).Play();
+				((Animation)dialog06.transform.GetChild(0).GetComponent(typeof(Animation)))["dialogAparece"].speed = 1 / Time.timeScale;
+				((Animation)dialog06.transform.GetChild(0).GetComponent(typeof(Animation))).Play();
 				mTime = 0f;
 				anyKey = false;
 				yield return new WaitForSeconds(0.5f * Time.timeScale);
@@ -1436,7 +1436,7 @@ public class DieWindow : MonoBehaviour
 				Touch touch = Input.GetTouch(i);
 				if (touch.phase == TouchPhase.Began)
 				{
-					Ray ray = cam2d.ScreenPointToRay((Vector3)Input.GetTouch(i).position);
+					Ray ray = cam2d.ScreenPointToRay(Input.GetTouch(i).position);
 					RaycastHit hit = default(RaycastHit);
 					if (runButtonCollider.Raycast(ray, out hit, 100f))
 					{
@@ -1498,7 +1498,7 @@ public class DieWindow : MonoBehaviour
 							}
 							AdWhirlAndroidBinding.destroyBanner();
 						}
-						if ((bool)GameObject.FindWithTag("storeCam"))
+						if (GameObject.FindWithTag("storeCam"))
 						{
 							yield return null;
 							yield return null;
@@ -1546,7 +1546,7 @@ public class DieWindow : MonoBehaviour
 				}
 				if (touch.phase == TouchPhase.Ended)
 				{
-					Ray ray2 = cam2d.ScreenPointToRay((Vector3)Input.GetTouch(i).position);
+					Ray ray2 = cam2d.ScreenPointToRay(Input.GetTouch(i).position);
 					RaycastHit hit2 = default(RaycastHit);
 					if (runButtonCollider.Raycast(ray2, out hit2, 100f))
 					{
@@ -1666,7 +1666,7 @@ public class DieWindow : MonoBehaviour
 							AdWhirlAndroidBinding.destroyBanner();
 						}
 					}
-					if ((bool)GameObject.FindWithTag("storeCam"))
+					if (GameObject.FindWithTag("storeCam"))
 					{
 						yield return null;
 						yield return null;
