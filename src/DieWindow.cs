@@ -586,7 +586,6 @@ public class DieWindow : MonoBehaviour
 
 	public virtual IEnumerator customStart()
 	{
-		bool on = true;
 		Time.timeScale = 1f;
 		if (foxRunner.isNavidad)
 		{
@@ -878,13 +877,7 @@ public class DieWindow : MonoBehaviour
 				mText3 = RuntimeServices.op_Addition("0", mText3);
 			}
 			coinsTotal.text = mText3;
-			localizeMissions localText = null;
-			object missionText = textMissions.mText[oldMision1.num];
-			if (!(missionText is localizeMissions))
-			{
-				missionText = RuntimeServices.Coerce(missionText, typeof(localizeMissions));
-			}
-			localText = (localizeMissions)missionText;
+			localizeMissions localText = textMissions.mText[oldMision1.num];
 			Challenge1Line1.text = localText.line1;
 			Challenge1Line2.text = localText.line2;
 			challenge1Line1CKF.text = localText.line1;
@@ -914,12 +907,7 @@ public class DieWindow : MonoBehaviour
 			{
 				challenge1Mat.material = mat5;
 			}
-			missionText = textMissions.mText[oldMision2.num];
-			if (!(missionText is localizeMissions))
-			{
-				missionText = RuntimeServices.Coerce(missionText, typeof(localizeMissions));
-			}
-			localText = (localizeMissions)missionText;
+			localText = textMissions.mText[oldMision2.num];
 			Challenge2Line1.text = localText.line1;
 			Challenge2Line2.text = localText.line2;
 			challenge2Line1CKF.text = localText.line1;
@@ -949,12 +937,7 @@ public class DieWindow : MonoBehaviour
 			{
 				challenge2Mat.material = mat5;
 			}
-			missionText = textMissions.mText[oldMision3.num];
-			if (!(missionText is localizeMissions))
-			{
-				missionText = RuntimeServices.Coerce(missionText, typeof(localizeMissions));
-			}
-			localText = (localizeMissions)missionText;
+			localText = textMissions.mText[oldMision3.num];
 			Challenge3Line1.text = localText.line1;
 			Challenge3Line2.text = localText.line2;
 			challenge3Line1CKF.text = localText.line1;
@@ -1001,12 +984,7 @@ public class DieWindow : MonoBehaviour
 				newMision1 = globalScoreUNL.activeM1;
 				if (newMision1 != null)
 				{
-					missionText = textMissions.mText[newMision1.num];
-					if (!(missionText is localizeMissions))
-					{
-						missionText = RuntimeServices.Coerce(missionText, typeof(localizeMissions));
-					}
-					localText = (localizeMissions)missionText;
+					localText = textMissions.mText[newMision1.num];
 					Challenge1NewLine1.text = localText.line1;
 					Challenge1NewLine2.text = localText.line2;
 					challenge1Line1CKFNew.text = localText.line1;
@@ -1101,12 +1079,7 @@ public class DieWindow : MonoBehaviour
 				newMision2 = globalScoreUNL.activeM2;
 				if (newMision2 != null)
 				{
-					missionText = textMissions.mText[newMision2.num];
-					if (!(missionText is localizeMissions))
-					{
-						missionText = RuntimeServices.Coerce(missionText, typeof(localizeMissions));
-					}
-					localText = (localizeMissions)missionText;
+					localText = textMissions.mText[newMision2.num];
 					Challenge2NewLine1.text = localText.line1;
 					Challenge2NewLine2.text = localText.line2;
 					challenge2Line1CKFNew.text = localText.line1;
@@ -1200,12 +1173,7 @@ public class DieWindow : MonoBehaviour
 				newMision3 = globalScoreUNL.activeM3;
 				if (newMision3 != null)
 				{
-					missionText = textMissions.mText[newMision3.num];
-					if (!(missionText is localizeMissions))
-					{
-						missionText = RuntimeServices.Coerce(missionText, typeof(localizeMissions));
-					}
-					localText = (localizeMissions)missionText;
+					localText = textMissions.mText[newMision3.num];
 					Challenge3NewLine1.text = localText.line1;
 					Challenge3NewLine2.text = localText.line2;
 					challenge3Line1CKFNew.text = localText.line1;
@@ -1358,7 +1326,7 @@ public class DieWindow : MonoBehaviour
 				}
 				dialog03.SetActiveRecursively(false);
 			}
-			else if (globalScoreUNL.tutoMalo04 == 0 && globalScoreUNL.numTurboPU >= 1 && globalScoreUNL.shoudlFreeTuto == on)
+			else if (globalScoreUNL.tutoMalo04 == 0 && globalScoreUNL.numTurboPU >= 1 && globalScoreUNL.shoudlFreeTuto)
 			{
 				globalScoreUNL.tutoMalo04 = 1;
 				dialog04.SetActiveRecursively(true);
@@ -1761,7 +1729,6 @@ public class DieWindow : MonoBehaviour
 		{
 			mText = RuntimeServices.op_Addition(RuntimeServices.op_Addition("I just scored ", distance), " meters running on the Snow. Can you beat it? Try it!!!  @ZallaNia S.C.");
 		}
-		string message = mText;
 		if (!FacebookAndroid.isSessionValid())
 		{
 			UnityEngine.Debug.Log("startFaceLogin");
@@ -1797,7 +1764,7 @@ public class DieWindow : MonoBehaviour
 		}
 		if (FacebookAndroid.isSessionValid())
 		{
-			Facebook.instance.postMessageWithLinkAndLinkToImage(message, "http://play.google.com/store/apps/details?id=com.melvifen.abyescape.android", "Aby Escape", "http://images.example/Facebook_Wall_icon.png", "Aby Escape", new Action<string, object>(postFacebookCompletion));
+			Facebook.instance.postMessageWithLinkAndLinkToImage(mText, "http://play.google.com/store/apps/details?id=com.melvifen.abyescape.android", "Aby Escape", "http://images.example/Facebook_Wall_icon.png", "Aby Escape", new Action<string, object>(postFacebookCompletion));
 		}
 		loading.transform.renderer.enabled = false;
 	}
