@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -331,7 +330,7 @@ public class DieWindow : MonoBehaviour
 
 	public virtual void postScoreFinish(bool didSucceed)
 	{
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("score post suceeded? ", didSucceed));
+		UnityEngine.Debug.Log("score post suceeded? " + didSucceed);
 		faceRequest = true;
 	}
 
@@ -619,7 +618,7 @@ public class DieWindow : MonoBehaviour
 		if (isGlobalMode)
 		{
 			print(Application.systemLanguage);
-			print(RuntimeServices.op_Addition("idioma: ", PlayerPrefs.GetString("language")));
+			print("idioma: " + PlayerPrefs.GetString("language"));
 			if (PlayerPrefs.GetString("language") == "zh-Hant" || PlayerPrefs.GetString("language") == "zh-Hans" || Application.systemLanguage == SystemLanguage.Chinese || Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Japanese || Application.systemLanguage == SystemLanguage.Russian)
 			{
 				isCKJ = true;
@@ -808,15 +807,15 @@ public class DieWindow : MonoBehaviour
 		pauseScript.desActivatePause();
 		if (mText.Length == 1)
 		{
-			mText = RuntimeServices.op_Addition("0.00", mText);
+			mText = "0.00" + mText;
 		}
 		if (mText.Length == 2)
 		{
-			mText = RuntimeServices.op_Addition("0.0", mText);
+			mText = "0.0" + mText;
 		}
 		if (mText.Length == 3)
 		{
-			mText = RuntimeServices.op_Addition("0.", mText);
+			mText = "0." + mText;
 		}
 		if (mText.Length == 4)
 		{
@@ -828,15 +827,15 @@ public class DieWindow : MonoBehaviour
 		string mText2 = coins.ToString();
 		if (mText2.Length == 1)
 		{
-			mText2 = RuntimeServices.op_Addition("000", mText2);
+			mText2 = "000" + mText2;
 		}
 		if (mText2.Length == 2)
 		{
-			mText2 = RuntimeServices.op_Addition("00", mText2);
+			mText2 = "00" + mText2;
 		}
 		if (mText2.Length == 3)
 		{
-			mText2 = RuntimeServices.op_Addition("0", mText2);
+			mText2 = "0" + mText2;
 		}
 		coinsText.text = mText2;
 		if (isGlobalMode)
@@ -866,15 +865,15 @@ public class DieWindow : MonoBehaviour
 			string mText3 = globalScoreUNL.totalCoins.ToString();
 			if (mText3.Length == 1)
 			{
-				mText3 = RuntimeServices.op_Addition("000", mText3);
+				mText3 = "000" + mText3;
 			}
 			if (mText3.Length == 2)
 			{
-				mText3 = RuntimeServices.op_Addition("00", mText3);
+				mText3 = "00" + mText3;
 			}
 			if (mText3.Length == 3)
 			{
-				mText3 = RuntimeServices.op_Addition("0", mText3);
+				mText3 = "0" + mText3;
 			}
 			coinsTotal.text = mText3;
 			localizeMissions localText = textMissions.mText[oldMision1.num];
@@ -884,7 +883,7 @@ public class DieWindow : MonoBehaviour
 			challenge1Line2CKF.text = localText.line2;
 			if (oldMision1.numCompletado >= 1)
 			{
-				Challenge1Line3.text = RuntimeServices.op_Addition("you have ", oldMision1.numCompletado.ToString());
+				Challenge1Line3.text = "you have " + oldMision1.numCompletado.ToString();
 				challenge1Line3CKF.text = oldMision1.numCompletado.ToString();
 			}
 			if (oldMision1.dificult == 1)
@@ -914,7 +913,7 @@ public class DieWindow : MonoBehaviour
 			challenge2Line2CKF.text = localText.line2;
 			if (oldMision2.numCompletado >= 1)
 			{
-				Challenge2Line3.text = RuntimeServices.op_Addition("you have ", oldMision2.numCompletado.ToString());
+				Challenge2Line3.text = "you have " + oldMision2.numCompletado.ToString();
 				challenge2Line3CKF.text = oldMision2.numCompletado.ToString();
 			}
 			if (oldMision2.dificult == 1)
@@ -944,7 +943,7 @@ public class DieWindow : MonoBehaviour
 			challenge3Line2CKF.text = localText.line2;
 			if (oldMision3.numCompletado >= 1)
 			{
-				Challenge3Line3.text = RuntimeServices.op_Addition("you have ", oldMision3.numCompletado.ToString());
+				Challenge3Line3.text = "you have " + oldMision3.numCompletado.ToString();
 				challenge3Line3CKF.text = oldMision3.numCompletado.ToString();
 			}
 			if (oldMision3.dificult == 1)
@@ -1688,19 +1687,19 @@ public class DieWindow : MonoBehaviour
 			string mText = globalScoreUNL.totalCoins.ToString();
 			if (mText.Length == 1)
 			{
-				mText = RuntimeServices.op_Addition("0000", mText);
+				mText = "0000" + mText;
 			}
 			if (mText.Length == 2)
 			{
-				mText = RuntimeServices.op_Addition("000", mText);
+				mText = "000" + mText;
 			}
 			if (mText.Length == 3)
 			{
-				mText = RuntimeServices.op_Addition("00", mText);
+				mText = "00" + mText;
 			}
 			if (mText.Length == 4)
 			{
-				mText = RuntimeServices.op_Addition("0", mText);
+				mText = "0" + mText;
 			}
 			coinsTotal.text = mText;
 		}
@@ -1715,19 +1714,19 @@ public class DieWindow : MonoBehaviour
 		string mText = string.Empty;
 		if (isGlobalMode && globalScoreUNL.mundoToLoad == 1)
 		{
-			mText = RuntimeServices.op_Addition(RuntimeServices.op_Addition("I just scored ", distance), " meters running on the Forest. Can you beat it? Try it!!! @ZallaNia S.C.");
+			mText = "I just scored " + distance + " meters running on the Forest. Can you beat it? Try it!!! @ZallaNia S.C.";
 		}
 		if (isGlobalMode && globalScoreUNL.mundoToLoad == 2)
 		{
-			mText = RuntimeServices.op_Addition(RuntimeServices.op_Addition("I just scored ", distance), " meters running on the City. Can you beat it? Try it!!!  @ZallaNia S.C.");
+			mText = "I just scored " + distance + " meters running on the City. Can you beat it? Try it!!!  @ZallaNia S.C.";
 		}
 		if (isGlobalMode && globalScoreUNL.mundoToLoad == 3)
 		{
-			mText = RuntimeServices.op_Addition(RuntimeServices.op_Addition("I just scored ", distance), " meters running on the Route. Can you beat it? Try it!!!  @ZallaNia S.C.");
+			mText = "I just scored " + distance + " meters running on the Route. Can you beat it? Try it!!!  @ZallaNia S.C.";
 		}
 		if (isGlobalMode && globalScoreUNL.mundoToLoad == 4)
 		{
-			mText = RuntimeServices.op_Addition(RuntimeServices.op_Addition("I just scored ", distance), " meters running on the Snow. Can you beat it? Try it!!!  @ZallaNia S.C.");
+			mText = "I just scored " + distance + " meters running on the Snow. Can you beat it? Try it!!!  @ZallaNia S.C.";
 		}
 		if (!FacebookAndroid.isSessionValid())
 		{
@@ -1800,19 +1799,19 @@ public class DieWindow : MonoBehaviour
 		string mTwitterText = string.Empty;
 		if (isGlobalMode && globalScoreUNL.mundoToLoad == 1)
 		{
-			mTwitterText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("I just scored ", distance), " meters in #AbyEscape #Android running on the Forest. Can you beat it? Try it!!! "), "https://play.google.com/store/apps/details?id=com.melvifen.abyescape.android");
+			mTwitterText = "I just scored " + distance + " meters in #AbyEscape #Android running on the Forest. Can you beat it? Try it!!! " + "https://play.google.com/store/apps/details?id=com.melvifen.abyescape.android";
 		}
 		if (isGlobalMode && globalScoreUNL.mundoToLoad == 2)
 		{
-			mTwitterText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("I just scored ", distance), " meters in #AbyEscape #Android running on the City. Can you beat it? Try it!!! "), "https://play.google.com/store/apps/details?id=com.melvifen.abyescape.android");
+			mTwitterText = "I just scored " + distance + " meters in #AbyEscape #Android running on the City. Can you beat it? Try it!!! " + "https://play.google.com/store/apps/details?id=com.melvifen.abyescape.android";
 		}
 		if (isGlobalMode && globalScoreUNL.mundoToLoad == 3)
 		{
-			mTwitterText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("I just scored ", distance), " meters in #AbyEscape #Android running on the Route. Can you beat it? Try it!!! "), "https://play.google.com/store/apps/details?id=com.melvifen.abyescape.android");
+			mTwitterText = "I just scored " + distance + " meters in #AbyEscape #Android running on the Route. Can you beat it? Try it!!! " + "https://play.google.com/store/apps/details?id=com.melvifen.abyescape.android";
 		}
 		if (isGlobalMode && globalScoreUNL.mundoToLoad == 4)
 		{
-			mTwitterText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("I just scored ", distance), " meters in #AbyEscape #Android running on the Snow. Can you beat it? Try it!!! "), "https://play.google.com/store/apps/details?id=com.melvifen.abyescape.android");
+			mTwitterText = "I just scored " + distance + " meters in #AbyEscape #Android running on the Snow. Can you beat it? Try it!!! " + "https://play.google.com/store/apps/details?id=com.melvifen.abyescape.android";
 		}
 		Texture2D tex = new Texture2D(Screen.width, Screen.height);
 		tex.ReadPixels(new Rect(0f, 0f, Screen.width, Screen.height), 0, 0);
